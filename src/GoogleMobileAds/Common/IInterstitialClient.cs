@@ -1,0 +1,26 @@
+using System;
+using GoogleMobileAds.Api;
+
+namespace GoogleMobileAds.Common {
+	/// <summary>
+	/// CreateInterstitialAd takes the ad unit id. IsLoaded reports whether a loaded ad is ready to
+	/// show.
+	/// </summary>
+	internal interface IInterstitialClient {
+		event EventHandler<EventArgs> OnAdLoaded;
+		event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+		event EventHandler<EventArgs> OnAdOpening;
+		event EventHandler<EventArgs> OnAdClosed;
+		event EventHandler<EventArgs> OnAdLeavingApplication;
+
+		void CreateInterstitialAd (string adUnitId);
+
+		void LoadAd (AdRequest request);
+
+		bool IsLoaded ();
+
+		void ShowInterstitial ();
+
+		void DestroyInterstitial ();
+	}
+}
