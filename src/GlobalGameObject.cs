@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GlobalGameObject : MonoBehaviour {
+
+	public void removeBucks (int bucks) {
+		PlayerPrefs.SetInt ("CurrentCash", PlayerPrefs.GetInt ("CurrentCash") - bucks);
+		PlayerPrefs.Save ();
+	}
+}

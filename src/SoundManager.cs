@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class SoundManager : MonoBehaviour {
+
+	public void playSound () {
+		GetComponent<AudioSource> ().Play ();
+	}
+}
