@@ -98,8 +98,8 @@ public static class Screens {
 	}
 
 	static void show (GameObject[] screen) {
-		foreach (var script in new MonoBehaviour[] { screen [4].GetComponent<MonoBehaviour> (), screen [3].GetComponent<PopUpManager> () }) {
-			foreach (var field in script?.GetType ().GetFields () ?? new System.Reflection.FieldInfo [0]) {
+		foreach (var script in new MonoBehaviour[] { screen [4].GetComponent<MonoBehaviour> (), screen [3].GetComponent<PopUpManager> () }.Where (script => script != null)) {
+			foreach (var field in script.GetType ().GetFields ()) {
 				string shown = field.GetValue (script) switch {
 					Text text => text.text,
 					Slider slider => "" + slider.value,

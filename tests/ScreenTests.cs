@@ -72,26 +72,6 @@ public class ScreenTests {
 	}
 
 	[Fact]
-	public void playingAnOpenMissionSavesItAndLoadsTheWeaponScreen () {
-		open ("missions");
-		click ("playClicked");
-		Assert.Equal (2, Application.loadedLevel);
-		Assert.True (saved ("currentlyPlayingMission=1"));
-	}
-
-	[Fact]
-	public void backAndEscapeLeaveTheMissionScreen () {
-		open ("missions");
-		click ("backClicked");
-		Assert.True (sceneEnded);
-		Assert.Equal (0, Application.loadedLevel);
-		open ("missions");
-		click ("escape");
-		Assert.True (sceneEnded);
-		Assert.Equal (0, Application.loadedLevel);
-	}
-
-	[Fact]
 	public void weaponScreenOpensOnTheFirstWeapon () {
 		open ("weapons");
 		Assert.Equal ("weapon1", weapon.mainWeaponImage.sprite.name);
@@ -138,24 +118,26 @@ public class ScreenTests {
 		Assert.True (saved ("weapon2Locked=0"));
 	}
 
-	[Fact]
-	public void playingAnOpenWeaponSavesItAndLoadsTheHunt () {
-		open ("weapons");
-		click ("playclicked");
-		Assert.Equal (3, Application.loadedLevel);
-		Assert.True (saved ("currentlyPlayingWeapon=1"));
+	[Theory]
+	[InlineData ("missions", "playClicked", 2, "currentlyPlayingMission=1")]
+	[InlineData ("weapons", "playclicked", 3, "currentlyPlayingWeapon=1")]
+	public void playingAnOpenOneSavesItAndLoadsTheNextScene (string name, string handler, int level, string choice) {
+		open (name);
+		click (handler);
+		Assert.Equal (level, Application.loadedLevel);
+		Assert.True (saved (choice));
 	}
 
-	[Fact]
-	public void backAndEscapeLeaveTheWeaponScreen () {
-		open ("weapons");
-		click ("backClicked");
-		Assert.True (sceneEnded);
-		Assert.Equal (1, Application.loadedLevel);
-		open ("weapons");
-		click ("escape");
-		Assert.True (sceneEnded);
-		Assert.Equal (1, Application.loadedLevel);
+	[Theory]
+	[InlineData ("missions", 0)]
+	[InlineData ("weapons", 1)]
+	public void backAndEscapeLeaveTheScreen (string name, int level) {
+		foreach (string word in new [] { "backClicked", "escape" }) {
+			open (name);
+			click (word);
+			Assert.True (sceneEnded);
+			Assert.Equal (level, Application.loadedLevel);
+		}
 	}
 
 	[Theory]

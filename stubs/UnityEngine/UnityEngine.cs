@@ -57,7 +57,7 @@ namespace UnityEngine {
 		// Returns whether a script of this object has the method.
 		public bool SendMessage (string methodName) {
 			bool received = false;
-			foreach (var script in components.OfType<MonoBehaviour> ().ToList ()) {
+			foreach (var script in components.OfType<MonoBehaviour> ()) {
 				var method = script.GetType ().GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes);
 				if (method != null && method.DeclaringType.IsSubclassOf (typeof (MonoBehaviour))) {
 					method.Invoke (script, null);
