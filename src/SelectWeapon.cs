@@ -146,13 +146,13 @@ public class SelectWeapon : MonoBehaviour {
 	}
 
 	public void weaponUnlockClicked () {
-		int upgradeInBucks = PlayerPrefs.GetInt ("weaponPurchasePrice");
+		int purchaseInBucks = PlayerPrefs.GetInt ("weaponPurchasePrice");
 		int playerCurrentBucks = PlayerPrefs.GetInt ("CurrentCash");
 
-		if (playerCurrentBucks >= upgradeInBucks) {
+		if (playerCurrentBucks >= purchaseInBucks) {
 
 			GameObject.Find ("SoundManager").GetComponent<SoundManager> ().playSound();
-			GameObject.Find ("GlobalGameObject").GetComponent<GlobalGameObject> ().removeBucks (upgradeInBucks);
+			GameObject.Find ("GlobalGameObject").GetComponent<GlobalGameObject> ().removeBucks (purchaseInBucks);
 			myBucks.text = "" + PlayerPrefs.GetInt ("CurrentCash");
 			lockCanvas.gameObject.SetActive(false);
 			PlayerPrefs.SetInt ("weapon" + currentWeaponShowing + "Locked", 0);
